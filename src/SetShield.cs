@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class SetShield : MonoBehaviour {
+		
+	public string localOrVisiting;
+
+	// Use this for initialization
+	void Start () {
+
+		// The key is whichever name localOrVisiting holds.
+		string myTeam = PlayerPrefs.GetString(localOrVisiting);
+
+		Sprite shield = Resources.Load<Sprite>("Textures/Shield_"+myTeam);
+		// The cast fails unless this Renderer is a SpriteRenderer.
+		SpriteRenderer sprint = (SpriteRenderer)GetComponent<Renderer>();
+		
+		sprint.sprite = shield;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}
