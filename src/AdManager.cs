@@ -180,7 +180,7 @@ public class AdManager : MonoBehaviour {
                         IOnMainMenuAd();
                     }
                 }
-                if (AdConstants.bOnPlayingShowAfterCount >= findRandomNumber())
+                if (AdConstants.bOnMainMenuShowAfterCount >= findRandomNumber())
                 {
                     AdConstants.shouldBannerAdDisplay = true;
                     for (int i = 1; i <= 4; i++)
@@ -524,7 +524,7 @@ public class AdManager : MonoBehaviour {
         }
         if (AdConstants.moreScreensFeatureGameLink != string.Empty && int.Parse(AdConstants.moreScreensFeatureGameLink) == AdConstants.adPriorityNumber && AdConstants.shouldAdDisplay)
         {
-            Application.OpenURL(AdConstants.moreScreensFeatureGameLink);
+            Application.OpenURL(AdConstants.moreGamesFeatureGameLink);
         }
     }
 

@@ -255,9 +255,11 @@ public class HudButtonListener : MonoBehaviour
 
 	public void showReplayButton() 
 	{
+		kamcordReplayButton.gameObject.SetActive (true) ;
 	}
 	public void hideReplayButton() 
 	{
+		kamcordReplayButton.gameObject.SetActive (false) ;
 	}
 
 

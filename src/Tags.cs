@@ -1,0 +1,4 @@
+public class Tags
+{
+	public const string UI = "UI";
+}
