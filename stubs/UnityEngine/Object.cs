@@ -223,11 +223,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return mGameObject.transform; } }
 
-		public string tag {
-			get { return mGameObject.tag; }
-			set { mGameObject.tag = value; }
-		}
-
 		public T GetComponent<T> () where T : Component
 		{
 			return mGameObject.GetComponent<T> ();
