@@ -53,10 +53,10 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> prefs = new Dictionary<string, object> ();
 
-		public static string GetString (string key, string defaultValue = "")
+		public static string GetString (string key)
 		{
 			object value;
-			return prefs.TryGetValue (key, out value) && value is string ? (string)value : defaultValue;
+			return prefs.TryGetValue (key, out value) && value is string ? (string)value : "";
 		}
 
 		public static void SetString (string key, string value)
@@ -64,10 +64,10 @@ namespace UnityEngine
 			prefs [key] = value;
 		}
 
-		public static int GetInt (string key, int defaultValue = 0)
+		public static int GetInt (string key)
 		{
 			object value;
-			return prefs.TryGetValue (key, out value) && value is int ? (int)value : defaultValue;
+			return prefs.TryGetValue (key, out value) && value is int ? (int)value : 0;
 		}
 
 		public static void SetInt (string key, int value)
