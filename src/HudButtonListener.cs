@@ -60,12 +60,13 @@ public class HudButtonListener : MonoBehaviour
 		// sprint is still allowed.
 		if (sprintCounter > 0 && isSprintButtonPressed == false) {
 				sprintCounter -= 20.0f * Time.deltaTime ;
-			ControllerScript.sprintEnabled = false ;
+			if (!ControllerScript.playerGoldenShoeEnabled)
+				ControllerScript.sprintEnabled = false ;
 			}
 		
 
-		// The slider shows remaining energy: a counter of 0 gives 1, and 50 gives 0.5.
-		sprintSlider.value = 1 - sprintCounter/100 ;
+		// The slider shows remaining energy: a counter of 0 gives 1, and half of sprintDuration gives 0.5.
+		sprintSlider.value = 1 - sprintCounter/sprintDuration ;
 
 		if (Input.GetKey ("a")) {
 			kickButtonPressed() ;

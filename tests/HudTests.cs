@@ -44,6 +44,9 @@ public class HudTests : GameTest
 	public void GoldenShoeTogglesOnlyWhenOwnedAndLetsSprintBypassTheMeter()
 	{
 		HudButtonListener hud = StartedHud();
+		hud.sprintButtonPressed();
+		Frames(1f);
+		hud.sprintButtonReleased();
 		hud.goldenShoeButtonPressed();
 		Assert.True(IsOpen("UnlimitedEnergyDialog(Clone)"));
 		Assert.False(ControllerScript.playerGoldenShoeEnabled);
@@ -58,7 +61,7 @@ public class HudTests : GameTest
 		hud.sprintButtonPressed();
 		Frames(1f);
 		Assert.True(ControllerScript.sprintEnabled);
-		Assert.Equal(1f, hud.sprintSlider.value);
+		Assert.Equal(0.9f, hud.sprintSlider.value, 3);
 		hud.sprintButtonReleased();
 		Assert.False(ControllerScript.sprintEnabled);
 
