@@ -12,9 +12,9 @@ public class SetShield : MonoBehaviour {
 
 		Sprite shield = Resources.Load<Sprite>("Textures/Shield_"+myTeam);
 		// The cast fails unless this Renderer is a SpriteRenderer.
-		SpriteRenderer sprint = (SpriteRenderer)GetComponent<Renderer>();
+		SpriteRenderer spriteRenderer = (SpriteRenderer)GetComponent<Renderer>();
 		
-		sprint.sprite = shield;
+		spriteRenderer.sprite = shield;
 
 	}
 	
